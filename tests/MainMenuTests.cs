@@ -27,4 +27,18 @@ public class MainMenuTests
         Assert.Equal("Level", SceneManager.GetActiveScene().name);
         Assert.True(quit);
     }
+
+    [Fact]
+    public void StartGoesFromTheMenuThroughTheLevelToTheWinnerScreenAndBack()
+    {
+        List<string> loaded = new List<string>();
+        Action<Scene> record = scene => loaded.Add(scene.buildIndex == 0 ? "menu" : scene.name);
+        SceneManager.sceneLoaded += record;
+        // the start joins its scenes itself
+        SceneManager.sceneLoaded -= Program.BuildScene;
+
+        Program.Main();
+        SceneManager.sceneLoaded -= record;
+        Assert.Equal(new string[] { "menu", "Level", "Winner", "menu" }, loaded);
+    }
 }
