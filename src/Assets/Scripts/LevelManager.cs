@@ -22,6 +22,7 @@ public class LevelManager : MonoBehaviour
 
     public void ActivateGameOver()
     {
+        gameOver = true;
         levelMusic.Stop();
         speechBubble.SetActive(true);
         Invoke("ActualGameOver", 1f);
